@@ -26,6 +26,7 @@ namespace Tests
 			string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
 			Directory.CreateDirectory(dir);
 			Directory.SetCurrentDirectory(dir);
+			new Bitmap(8, 8).Save("face.png");
 		}
 
 		/// <summary>
@@ -152,7 +153,6 @@ namespace Tests
 		[Fact]
 		public void TheTurnFillsTheBoard()
 		{
-			new Bitmap(8, 8).Save("face.png");
 			File.WriteAllText("game.xml", Board);
 
 			Start("game.xml", game =>

@@ -614,9 +614,8 @@ namespace KArthurGUI
 				for ( ; itm != null; itm = itm.NextSibling)
 				{
 					// Nodes without an id, including text and comment nodes with no attributes
-					// collection, are skipped only if Attributes is non-null; element siblings are
-					// the expected input.
-					XmlAttribute attr = itm.Attributes["id"];
+					// collection, are skipped.
+					XmlAttribute attr = (itm.Attributes != null) ? itm.Attributes["id"] : null;
 					if (attr != null)
 					{
 						// Ids are trimmed of CR, tab, LF and space so that pretty-printed
@@ -673,6 +672,7 @@ namespace KArthurGUI
 			catch (Exception e)
 			{
 				Console.WriteLine ("{0} Exception caught.", e);
+				MessageBox.Show(e.Message);
 			}
 		}
 	}
