@@ -609,7 +609,7 @@ namespace KArthurGUI
 		{
 			if (itm != null)
 			{
-				char[] cText = "\r\t\n ".ToCharArray();
+				char[] trimChars = "\r\t\n ".ToCharArray();
 			
 				for ( ; itm != null; itm = itm.NextSibling)
 				{
@@ -620,7 +620,7 @@ namespace KArthurGUI
 					{
 						// Ids are trimmed of CR, tab, LF and space so that pretty-printed
 						// attribute values still match control names.
-						string id = attr.FirstChild.Value.Trim(cText);
+						string id = attr.FirstChild.Value.Trim(trimChars);
 
 						switch (itm.Name)
 						{
@@ -662,11 +662,11 @@ namespace KArthurGUI
 				turn.Load(@"Data/Temp/turn.xml");
 				// Only children of the root element KA are processed, starting from its first
 				// child and walking siblings.
-				XmlNode KrAddressNode = turn["KA"];
+				XmlNode kaNode = turn["KA"];
 
-				if (KrAddressNode != null)
+				if (kaNode != null)
 				{
-					ProcessTurn(KrAddressNode.FirstChild);
+					ProcessTurn(kaNode.FirstChild);
 				}
 			}
 			catch (Exception e)
